@@ -94,8 +94,8 @@ namespace CasinoWars
         }
 
         /// <summary>
-        /// Reads a bet, stores it in aobet and returns it; the bet is never more than aomoney,
-        /// though zero or negative values are not turned away.
+        /// Reads a bet, stores it in aobet and returns it; the bet is never more than aomoney
+        /// and never negative, though zero is not turned away.
         /// </summary>
         public double PlaceYourBet()
         {
@@ -121,9 +121,9 @@ namespace CasinoWars
                 //checking that the users input is a Numerical Value
                 tryCheck = double.TryParse(inputString, out inputNum);
                 
-                // Keeps asking until double.TryParse accepts the text, so an empty line or letters
-                // never reach aobet.
-                while (!tryCheck)
+                // Keeps asking until double.TryParse accepts the text and the number is not
+                // negative, so an empty line, letters or a negative bet never reach aobet.
+                while (!tryCheck || inputNum < 0)
                 {
                     Console.WriteLine();
                     Console.WriteLine("\tYou must enter a Numerical Value");
@@ -158,7 +158,7 @@ namespace CasinoWars
                 
                     tryCheck = double.TryParse(inputString, out inputNum);
                 
-                    while (!tryCheck)
+                    while (!tryCheck || inputNum < 0)
                     {
                         Console.WriteLine();
                         Console.WriteLine("\tYou must enter a Numerical Value");

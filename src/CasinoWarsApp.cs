@@ -72,10 +72,9 @@ namespace CasinoWars
                 
                 tryCheck = double.TryParse(inputString, out inputNum);
                 
-                // Only a parsable number leaves this loop, so the outer condition on an empty
-                // string never holds and it runs once; the amount is not checked for being
-                // positive.
-                while (!tryCheck)
+                // Only a parsable number that is not negative leaves this loop, so the outer
+                // condition on an empty string never holds and it runs once.
+                while (!tryCheck || inputNum < 0)
                 {
                     Console.WriteLine();
                     Console.WriteLine("\tYou must enter a Numerical Value");
@@ -124,8 +123,9 @@ namespace CasinoWars
                 //disaplaying the winner and adjusting winning to total bank
                 myData.DisplayWinnerandAdjust();
 
-                //determining is player is out of money
-                if(myData.aomoney == 0)
+                //determining is player is out of money, rounded to cents so
+                //leftovers of double arithmetic count as zero
+                if(Math.Round(myData.aomoney, 2) == 0)
                 {
                     Console.WriteLine();
                     Console.WriteLine("\tYou are out of Money");
@@ -156,7 +156,7 @@ namespace CasinoWars
                 
                         tryCheck = double.TryParse(inputString, out inputNum);
 
-                        while (!tryCheck)
+                        while (!tryCheck || inputNum < 0)
                         {
                             Console.WriteLine();
                             Console.WriteLine("\tYou must enter a Numerical Value");
@@ -166,7 +166,7 @@ namespace CasinoWars
                             tryCheck = double.TryParse(inputString, out inputNum);
                         }
                         // The entered amount replaces the bank rather than adding to it, which is
-                        // the same here since the bank was zero.
+                        // the same here since the bank was zero to the cent.
                         myData.aomoney = inputNum;
 
                         Console.WriteLine("\tYou now have {0:C}", myData.aomoney);

@@ -38,7 +38,7 @@ namespace CasinoWars.Tests
         [Fact]
         public void Start_AsksAgainForEmptyNamesAndNonNumbers_ThenWelcomes()
         {
-            string output = Play("\n\n\nAnn\n\nLee\nabc\n0\n\n0\n" + Filler + "n\n\n",
+            string output = Play("\n\n\nAnn\n\nLee\nabc\n-3\n0\n\n0\n" + Filler + "n\n\n",
                                  CasinoWarsApp.Main);
 
             Assert.Contains("Welcome to Casino Wars", output);
@@ -49,14 +49,15 @@ namespace CasinoWars.Tests
         }//end Start
 
         [Fact]
-        public void PlaceYourBet_AsksAgainForNonNumbersAndBetsOverTheBank()
+        public void PlaceYourBet_AsksAgainForNonNumbersNegativesAndBetsOverTheBank()
         {
             CasinoData data = new CasinoData { aomoney = 10 };
 
-            string output = Play("abc\n20\nxyz\n5\n", () => Assert.Equal(5, data.PlaceYourBet()));
+            string output = Play("abc\n-5\n20\nxyz\n-1\n5\n",
+                                 () => Assert.Equal(5, data.PlaceYourBet()));
 
             Assert.Equal(5, data.aobet);
-            Assert.Equal(2, Count(output, "You must enter a Numerical Value"));
+            Assert.Equal(4, Count(output, "You must enter a Numerical Value"));
             Assert.Contains("You do not have enough cash to place that bet", output);
             Assert.Contains("You have ¤10.00", output);
         }//end PlaceYourBet
@@ -137,8 +138,8 @@ namespace CasinoWars.Tests
         [Fact]
         public void OutOfMoney_TakesOnlyYOrN()
         {
-            //y asks again for a non-number and the amount becomes the bank
-            string output = Play("\nAnn\nLee\n0\n\n0\n" + Filler + "Y\ny\nabc\n40\nq\n\n",
+            //y asks again for a non-number or a negative and the amount becomes the bank
+            string output = Play("\nAnn\nLee\n0\n\n0\n" + Filler + "Y\ny\nabc\n-40\n40\nq\n\n",
                                  CasinoWarsApp.Main);
             Assert.Contains("You are out of Money", output);
             Assert.Contains("Please Enter y for yes or n for no", output);
