@@ -301,7 +301,7 @@ namespace CasinoWars
             //end Critical Boundries
 
             return dcard;
-        }//end DisplayComputerCard
+        }//end DisplayDealerCard
 
         //Compare cards and determine if there is a winner, if there is not
         //reset values, draw another card and display new cards, compare
