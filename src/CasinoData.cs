@@ -187,8 +187,8 @@ namespace CasinoWars
             //initilizing player card back to zero from potential want
             //wars
             pcard = 0;
-            // A fresh Random per call is seeded from the clock, so two draws made close together
-            // can give the same number.
+            // A fresh Random per call takes its own random seed, so two draws made close together
+            // are still independent.
             Random random = new Random();
 
             rnum = 0;
@@ -211,8 +211,8 @@ namespace CasinoWars
             //initilizing dealer card back to zero from potential want
             //wars
             dcard = 0;
-            // Created right after the player's draw, this Random can share its seed and give the
-            // same card, which sends the round to war.
+            // Created right after the player's draw, this Random is seeded apart from it, so the
+            // same card, which sends the round to war, comes only by chance.
             Random random = new Random();
 
             rnum = 0;
