@@ -96,7 +96,6 @@ namespace CasinoWars
             Console.WriteLine("\tPlease Press Enter after verifying your information");
             Console.ReadLine();
            
-            // pagain starts empty so it holds a value before the loop reads it.
             Console.Clear();
 
             //initialize the player input before the game loop
